@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyOnCollision : MonoBehaviour
+{
+    void OnTriggerEnter(Collider collider)
+    {
+        Destroy(collider.gameObject);
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DestroyTargetWhenInvisible : MonoBehaviour
+{
+    public GameObject Target;
+
+    private void OnBecameInvisible()
+    {
+        Destroy(Target);
+    }
+}

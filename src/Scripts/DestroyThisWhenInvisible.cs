@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyThisWhenInvisible : MonoBehaviour
+{
+    private void OnBecameInvisible()
+    {
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+using System.Linq;
+using System;
+
+public static class ColliderExtensions
+{
+    public static Collider GetClosestCollider(this Collider collider, float initialRadius,
+        float finalRadius, float radiusIncrement)
+    { return getClosestCollider(collider, initialRadius, finalRadius, radiusIncrement, null, null); }
+
+    public static Collider GetClosestCollider(this Collider collider, float initialRadius,
+        float finalRadius, float radiusIncrement, int? layers)
+    { return getClosestCollider(collider, initialRadius, finalRadius, radiusIncrement, layers, null); }
+
+    public static Collider GetClosestCollider(this Collider collider, float initialRadius,
+        float finalRadius, float radiusIncrement, Func<Collider, bool> isValid)
+    { return getClosestCollider(collider, initialRadius, finalRadius, radiusIncrement, null, isValid); }
+
+    public static Collider GetClosestCollider(this Collider collider, float initialRadius,
+        float finalRadius, float radiusIncrement, int? layers, Func<Collider, bool> isValid)
+    { return getClosestCollider(collider, initialRadius, finalRadius, radiusIncrement, layers, isValid); }
+
+    private static Collider getClosestCollider(this Collider collider, float initialRadius,
+        float finalRadius, float radiusIncrement, int? layers, Func<Collider, bool> isValid)
+    {
+        Vector3 oldPos = collider.bounds.center;
+        float radius = initialRadius;
+        float distance;
+        Vector3 newPos;
+        System.Collections.Generic.IEnumerable<Collider> inRadiusCollider = null;
+        while (radius <= finalRadius)
+        {
+            Collider[] colliders;
+            if (layers == null)
+                colliders = Physics.OverlapSphere(oldPos, radius);
+            else
+                colliders = Physics.OverlapSphere(oldPos, radius, (int)layers);
+
+            if (colliders.Length > 0)
+            {
+                if (isValid != null)
+                    inRadiusCollider = colliders.Where(isValid);
+                else
+                    inRadiusCollider = colliders.Where(c => c != collider);
+
+                if (inRadiusCollider.Any())
+                    break;
+            }
+
+            radius *= radiusIncrement;
+        }
+        if (radius > finalRadius) return null;
+
+        Collider closestCollider = null;
+        float shortestSqrDist = float.PositiveInfinity;
+
+        foreach (Collider c in inRadiusCollider)
+        {
+            if (c == collider) continue;
+
+            newPos = c.bounds.center;
+            distance = (newPos - oldPos).sqrMagnitude;
+            if (shortestSqrDist > distance)
+            {
+                shortestSqrDist = distance;
+                closestCollider = c;
+            }
+        }
+
+        return closestCollider;
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public interface ILongPressHandler
+{
+    bool Enabled { get; set; }
+}
