@@ -1,11 +1,11 @@
 public static class ByteExtensions
 {
-    public static void SetBit(this byte b, int bit)
+    public static void SetBit(ref this byte b, int bit)
     {
         b |= (byte) (1 << bit);
     }
 
-    public static void UnsetBit(this byte b, int bit)
+    public static void UnsetBit(ref this byte b, int bit)
     {
         b &= (byte) ~(1 << bit);
     }
