@@ -126,8 +126,6 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    using System.Linq;
-
     public static class SceneManager
     {
         // No scene data to load: the roots not kept by DontDestroyOnLoad go.
