@@ -8,6 +8,9 @@ public class DestroyTargetWhenAnimationEnds : MonoBehaviour
     void Update()
     {
         if (!Target.isPlaying)
+        {
             Destroy(TargetObject != null ? TargetObject : Target.gameObject);
+            enabled = false;
+        }
     }
 }

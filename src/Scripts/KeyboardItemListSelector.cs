@@ -91,8 +91,8 @@ public class KeyboardItemListSelector
         {
             if (selectedIndex < 0)
                 selectedIndex = itemCount + selectedIndex;
-            else if (selectedIndex >= itemCount)
-                selectedIndex -= itemCount;
+            else if (selectedIndex >= itemCount && itemCount > 0)
+                selectedIndex %= itemCount;
         }
         else
         {

@@ -50,7 +50,7 @@ public class ComponentTests : SceneTest
         Assert.True(unsetTarget.gameObject == null);
 
         animation.Stop();
-        RunFrames(1);
+        RunFrames(2);
         Assert.True(target == null);
         Assert.True(animation.gameObject != null);
     }

@@ -97,6 +97,7 @@ public class HelperTests : SceneTest
         Assert.Null(self.GetClosestCollider(1f, 4f, 2f, 1 << 1));
         Assert.Same(far, self.GetClosestCollider(1f, 20f, 2f, 1 << 1));
         Assert.Same(far, self.GetClosestCollider(1f, 20f, 2f, c => c.gameObject.name == "far"));
+        Assert.Same(near, self.GetClosestCollider(1f, 20f, 2f, c => true));
     }
 
     [Fact]

@@ -39,7 +39,7 @@ public static class ColliderExtensions
             if (colliders.Length > 0)
             {
                 if (isValid != null)
-                    inRadiusCollider = colliders.Where(isValid);
+                    inRadiusCollider = colliders.Where(c => c != collider && isValid(c));
                 else
                     inRadiusCollider = colliders.Where(c => c != collider);
 

@@ -191,7 +191,7 @@ public class Coroutine<T>
             else
             {
                 // Continue waiting unless coroutine.pause was called
-                while (!IsRunning)
+                while (!IsRunning && !HasEnded)
                 {
                     yield return null;
                 }

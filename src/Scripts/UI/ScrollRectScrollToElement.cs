@@ -58,7 +58,7 @@ public class ScrollRectScrollToElement : MonoBehaviour
             float end = ScrollRectContent.GetChild(ScrollRectContent.childCount - 1).GetComponent<RectTransform>().anchoredPosition.y;
             float height = Math.Abs(end - start) - checkRect.height;
 
-            offset = offset / height;
+            offset = height > 0 ? offset / height : 0;
             offset = (float)Math.Round((decimal)offset, 5);
 
             Slider.value = Slider.value + offset;
