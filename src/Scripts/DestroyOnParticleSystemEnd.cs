@@ -5,7 +5,7 @@ public class DestroyOnParticleSystemEnd : MonoBehaviour
 {
     void Start()
     {
-        ParticleSystem.MainModule prtclSysMainMdle = GetComponent<ParticleSystem>().main;
-        Destroy(this.gameObject, prtclSysMainMdle.duration + prtclSysMainMdle.startLifetime.constant);
+        ParticleSystem.MainModule mainModule = GetComponent<ParticleSystem>().main;
+        Destroy(this.gameObject, mainModule.duration + mainModule.startLifetime.constant);
     }
 }
