@@ -13,11 +13,11 @@ public class ScaleSetterBasedOnUIRectSize : MonoBehaviour
     private void LateUpdate()
     {
         Vector3 thisLocalScale = rectTransform.localScale;
-        Rect rectOfRect = rectTransform.rect;
+        Rect rect = rectTransform.rect;
 
-        if (thisLocalScale.x != rectOfRect.width || thisLocalScale.y != rectOfRect.height)
+        if (thisLocalScale.x != rect.width || thisLocalScale.y != rect.height)
         {
-            rectTransform.localScale = new Vector3(rectOfRect.width, rectOfRect.height, 1f);
+            rectTransform.localScale = new Vector3(rect.width, rect.height, 1f);
         }
     }
 }
