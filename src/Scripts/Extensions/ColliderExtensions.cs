@@ -23,27 +23,26 @@ public static class ColliderExtensions
     private static Collider getClosestCollider(this Collider collider, float initialRadius,
         float finalRadius, float radiusIncrement, int? layers, Func<Collider, bool> isValid)
     {
-        Vector3 oldPos = collider.bounds.center;
+        Vector3 center = collider.bounds.center;
         float radius = initialRadius;
         float distance;
-        Vector3 newPos;
-        System.Collections.Generic.IEnumerable<Collider> inRadiusCollider = null;
+        System.Collections.Generic.IEnumerable<Collider> collidersInRadius = null;
         while (radius <= finalRadius)
         {
             Collider[] colliders;
             if (layers == null)
-                colliders = Physics.OverlapSphere(oldPos, radius);
+                colliders = Physics.OverlapSphere(center, radius);
             else
-                colliders = Physics.OverlapSphere(oldPos, radius, (int)layers);
+                colliders = Physics.OverlapSphere(center, radius, (int)layers);
 
             if (colliders.Length > 0)
             {
                 if (isValid != null)
-                    inRadiusCollider = colliders.Where(c => c != collider && isValid(c));
+                    collidersInRadius = colliders.Where(c => c != collider && isValid(c));
                 else
-                    inRadiusCollider = colliders.Where(c => c != collider);
+                    collidersInRadius = colliders.Where(c => c != collider);
 
-                if (inRadiusCollider.Any())
+                if (collidersInRadius.Any())
                     break;
             }
 
@@ -54,12 +53,11 @@ public static class ColliderExtensions
         Collider closestCollider = null;
         float shortestSqrDist = float.PositiveInfinity;
 
-        foreach (Collider c in inRadiusCollider)
+        foreach (Collider c in collidersInRadius)
         {
             if (c == collider) continue;
 
-            newPos = c.bounds.center;
-            distance = (newPos - oldPos).sqrMagnitude;
+            distance = (c.bounds.center - center).sqrMagnitude;
             if (shortestSqrDist > distance)
             {
                 shortestSqrDist = distance;
