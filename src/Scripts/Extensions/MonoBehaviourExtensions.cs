@@ -161,7 +161,7 @@ public class Coroutine<T>
         do
         {
             bool hasResult;
-            object x;
+            object current;
             try
             {
                 // Step past to the next 'yield return' statement in 'method'.
@@ -182,11 +182,11 @@ public class Coroutine<T>
                 yield break;
             }
 
-            x = method.Current;
-            if (x != null && x.GetType() == typeof(T))
+            current = method.Current;
+            if (current != null && current.GetType() == typeof(T))
             {
                 // Store the result in a property
-                result = (T)x;
+                result = (T)current;
             }
             else
             {
