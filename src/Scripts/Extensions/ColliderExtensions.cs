@@ -55,8 +55,6 @@ public static class ColliderExtensions
 
         foreach (Collider c in collidersInRadius)
         {
-            if (c == collider) continue;
-
             distance = (c.bounds.center - center).sqrMagnitude;
             if (shortestSqrDist > distance)
             {
