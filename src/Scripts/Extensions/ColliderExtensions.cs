@@ -25,7 +25,7 @@ public static class ColliderExtensions
     {
         Vector3 center = collider.bounds.center;
         float radius = initialRadius;
-        float distance;
+        float sqrDist;
         System.Collections.Generic.IEnumerable<Collider> collidersInRadius = null;
         while (radius <= finalRadius)
         {
@@ -55,10 +55,10 @@ public static class ColliderExtensions
 
         foreach (Collider c in collidersInRadius)
         {
-            distance = (c.bounds.center - center).sqrMagnitude;
-            if (shortestSqrDist > distance)
+            sqrDist = (c.bounds.center - center).sqrMagnitude;
+            if (shortestSqrDist > sqrDist)
             {
-                shortestSqrDist = distance;
+                shortestSqrDist = sqrDist;
                 closestCollider = c;
             }
         }
